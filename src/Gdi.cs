@@ -12,7 +12,7 @@ namespace PSI.cAPI
     /// </summary>
     public class Gdi
     {
-        #region nstructors        
+        #region Constructors
         /// <summary>
         /// All members are static; an instance holds no state.
         /// </summary>
