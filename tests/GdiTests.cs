@@ -6,7 +6,7 @@ using Xunit;
 namespace PSI.cAPI.Tests
 {
     /// <summary>
-    /// The jobs of PSI.cAPI.Gdi; Read shows white as '#', black as '.'.
+    /// Tests of PSI.cAPI.Gdi; Read shows white as '#', black as '.'.
     /// </summary>
     public class GdiTests
     {
